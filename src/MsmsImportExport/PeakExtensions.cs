@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+
+namespace MsmsImportExport
+{
+    public static class PeakExtensions
+    {
+        public static T Get<T>(this IDictionary<string, object> peak, string key)
+        {
+            return (T)peak[key];
+        }
+
+        public static TimeSpan ChooseMinimumRetentionTime(this IDictionary<string, object> peak)
+        {
+            return (TimeSpan)peak["rtmin"];
+        }
+
+        public static TimeSpan ChooseMaximumRetentionTime(this IDictionary<string, object> peak)
+        {
+            return (TimeSpan)peak["rtmax"];
+        }
+    }
+}
