@@ -12,12 +12,12 @@ namespace MsmsImportExport
 
         public static TimeSpan ChooseMinimumRetentionTime(this IDictionary<string, object> peak)
         {
-            return (TimeSpan)peak["rtmin"];
+            return peak.Get<TimeSpan>("rtmin");
         }
 
         public static TimeSpan ChooseMaximumRetentionTime(this IDictionary<string, object> peak)
         {
-            return (TimeSpan)peak["rtmax"];
+            return peak.Get<TimeSpan>("rtmax");
         }
     }
 }
