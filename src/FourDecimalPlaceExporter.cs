@@ -32,7 +32,7 @@ namespace ThermoFinniganExtraInclusionListExport
             double extraMinutes = extraTime.TotalMinutes;
             // Lines are merged after each window is widened by extraMinutes, so merging depends on
             // the user's chosen extra time.
-            foreach (InclusionListLine line in MergeOverlappingLines.CreatedMerged(peaks.Select(CreateLine), extraMinutes))
+            foreach (InclusionListLine line in MergeOverlappingLines.CreateMerged(peaks.Select(CreateLine), extraMinutes))
             {
                 // Invariant culture keeps '.' as the decimal separator whatever the machine's
                 // locale. "F" with no precision uses the culture's default of two places, so times

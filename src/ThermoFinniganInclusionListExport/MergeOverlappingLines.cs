@@ -7,7 +7,7 @@ namespace ThermoFinniganInclusionListExport
     public static class MergeOverlappingLines
     {
         // Widens lines in place; keyed by MzText so m/z differing past four decimals merge.
-        public static IEnumerable<InclusionListLine> CreatedMerged(IEnumerable<InclusionListLine> lines, double extraMinutes)
+        public static IEnumerable<InclusionListLine> CreateMerged(IEnumerable<InclusionListLine> lines, double extraMinutes)
         {
             var merged = new List<InclusionListLine>();
             var last = new Dictionary<string, InclusionListLine>();
