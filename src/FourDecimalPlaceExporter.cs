@@ -53,14 +53,13 @@ namespace ThermoFinniganExtraInclusionListExport
             // 445.12034 becomes "445.1203".
             var mzText = string.Format(CultureInfo.InvariantCulture, "{0:F4}", mz);
 
-            var line = new InclusionListLine()
+            return new InclusionListLine()
             {
                 MZ = mz,
                 TimeMax = maximumMinutes, 
                 TimeMin = minimumMinutes,
                 MzText = mzText,
             };
-            return line;
         }
     }
 }
